@@ -905,7 +905,7 @@ namespace Welririx.Billing
 
             if (!(m_CurrentParent is Area)) 
             {
-                new Result(this,
+                return new Result(this,
                     ResultCodesApplet.FAILOperation,
                     ResultSeverity.Error,
                     "Parent object is not a group area. Error occurred in AddTextTemplate().");
@@ -2048,6 +2048,7 @@ namespace Welririx.Billing
                         p_grpContainer.PositionedControls.AddAtPosition(p_NewGroupArea, 1,
                             p_grpContainer.PositionedControls.RowCount);
                         m_CurrentIndentGroupArea = p_NewGroupArea;
+                        m_CurrentIndentLevel = p_Indent;
                         p_NewGroupArea.PositionedControls.AddAtPosition(p_Control, (int)p_Indent,
                             p_NewGroupArea.PositionedControls.RowCount);
                     }
@@ -2068,13 +2069,14 @@ namespace Welririx.Billing
                         p_grpContainer.PositionedControls.AddAtPosition(p_NewGroupArea, 1,
                             p_grpContainer.PositionedControls.RowCount);
                         m_CurrentIndentColorGroupArea = p_NewGroupArea;
+                        m_CurrentIndentLevel = p_Indent;
                         p_NewGroupArea.PositionedControls.AddAtPosition(p_Control, (int)p_Indent,
                             p_NewGroupArea.PositionedControls.RowCount);
                     }
                     else
                     {
                         m_CurrentIndentColorGroupArea.PositionedControls.AddAtPosition(p_Control, (int)p_Indent,
-                                            m_CurrentIndentGroupArea.PositionedControls.RowCount);
+                                            m_CurrentIndentColorGroupArea.PositionedControls.RowCount);
                     }
                 }
                 else

@@ -147,5 +147,44 @@ namespace Welririx.Billing.Tests
             Assert.True(l_oGui.AddUserContrlContainer(new UserControlContainer()).IsSuccess);
             Assert.Empty(l_oMain.Controls);
         }
+            [Fact]
+        public void IndentationWrapperIsKeptForTheSameLevel()
+        {
+            GroupArea l_oMain = new GroupArea();
+            DynamicGUI l_oGui = new DynamicGUI(l_oMain);
+
+            l_oGui.AddTextTemplateAndLabel("A", "LA", "a", 100, Indent.Level2);
+            l_oGui.AddTextTemplateAndLabel("B", "LB", "b", 100, Indent.Level2);
+            l_oGui.AddTextTemplateAndLabel("C", "LC", "c", 100, Indent.Level3);
+
+            Control l_oWrapper = Find(l_oMain, "Parent_A");
+            Assert.Same(l_oWrapper, Find(l_oMain, "B").Parent);
+            Assert.Equal(Tuple.Create(2, 1), Cell(Find(l_oMain, "B")));
+            Assert.Equal(Tuple.Create(1, 1), Cell(Find(l_oMain, "Parent_C")));
+            Assert.Equal(2, l_oMain.Controls.Count);
+        }
+
+        [Fact]
+        public void IndentationUnderColorGroupAreaStacksInItsWrapper()
+        {
+            ColorGroupArea l_oMain = new ColorGroupArea();
+            DynamicGUI l_oGui = new DynamicGUI(l_oMain);
+
+            l_oGui.AddTextTemplateAndLabel("A", "LA", "a", 100, Indent.Level1);
+            Assert.True(l_oGui.AddTextTemplateAndLabel("B", "LB", "b", 100, Indent.Level1).IsSuccess);
+
+            Assert.IsType<ColorGroupArea>(Find(l_oMain, "B").Parent);
+            Assert.Equal(Tuple.Create(1, 1), Cell(Find(l_oMain, "B")));
+        }
+
+        [Fact]
+        public void BulletTemplateUnderNonAreaParentIsAnError()
+        {
+            GroupBox l_oMain = new GroupBox();
+            DynamicGUI l_oGui = new DynamicGUI(l_oMain);
+
+            AssertError(l_oGui.AddTextTemplate("T", "t", 10), Codes.FAILOperation, "Parent object is not a group area");
+            Assert.Empty(l_oMain.Controls);
+        }
     }
 }
