@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Welririx.Core;
 using Welririx.UI.Web.Controls;
 using Xunit;
 using static Welririx.Billing.Tests.TreeHelper;
@@ -25,12 +24,6 @@ namespace Welririx.Billing.Tests
         public DynamicGUIJobTests()
         {
             m_Gui = new DynamicGUI(m_Main);
-        }
-
-        private static void AssertError(Result p_Result, long p_Code)
-        {
-            Assert.False(p_Result.IsSuccess);
-            Assert.Equal(p_Code, p_Result.Entries[0].Code);
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Web.UI;
-using Welririx.Core;
 using Welririx.UI.Web.Controls;
 using Xunit;
 using static Welririx.Billing.Tests.TreeHelper;
@@ -17,13 +16,6 @@ namespace Welririx.Billing.Tests
     /// </summary>
     public class PlacementRuleTests
     {
-        private static void AssertError(Result p_Result, long p_Code, string p_MessageStart)
-        {
-            Assert.False(p_Result.IsSuccess);
-            Assert.Equal(p_Code, p_Result.Entries[0].Code);
-            Assert.StartsWith(p_MessageStart, p_Result.Entries[0].Message);
-        }
-
         [Fact]
         public void MainGroupMustBeAnAcceptedContainer()
         {

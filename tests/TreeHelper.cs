@@ -1,11 +1,13 @@
 using System;
 using System.Web.UI;
+using Welririx.Core;
 using Welririx.UI.Web.Controls;
+using Xunit;
 
 namespace Welririx.Billing.Tests
 {
     /// <summary>
-    /// Reads the control tree that DynamicGUI built.
+    /// Reads the control tree and the Results that DynamicGUI gave.
     /// </summary>
     internal static class TreeHelper
     {
@@ -29,6 +31,17 @@ namespace Welririx.Billing.Tests
         public static Tuple<int, int> Cell(Control p_Control)
         {
             return ((Area)p_Control.Parent).PositionedControls.GetCell(p_Control);
+        }
+
+        /// <summary>
+        /// Asserts that p_Result failed, and that its first entry has p_Code and starts with
+        /// p_MessageStart.
+        /// </summary>
+        public static void AssertError(Result p_Result, long p_Code, string p_MessageStart = "")
+        {
+            Assert.False(p_Result.IsSuccess);
+            Assert.Equal(p_Code, p_Result.Entries[0].Code);
+            Assert.StartsWith(p_MessageStart, p_Result.Entries[0].Message);
         }
     }
 }
