@@ -1333,12 +1333,19 @@ namespace Welririx.Billing
 
             if (p_UserControlContainer != null)
             {
-                // A UserControlContainer is added only under a GroupArea or a ColorGroupArea. For
-                // any other parent the call still returns success.
+                // A UserControlContainer is added only under a GroupArea or a ColorGroupArea. Any
+                // other current parent is reported as a failure.
                 if (m_CurrentParent is GroupArea ||
                     m_CurrentParent is ColorGroupArea)
                 {
                     l_oResult += AddControlInContainer(m_CurrentParent, p_UserControlContainer);
+                }
+                else
+                {
+                    l_oResult += new Result(this,
+                                ResultCodesApplet.FAILOperation,
+                                ResultSeverity.Error,
+                                "Cannot Add UserControlContainer - Parent control is not Group Area or Color Group Area");
                 }
 
             }
@@ -2036,9 +2043,10 @@ namespace Welririx.Billing
                 {
                     GroupArea p_grpContainer = (GroupArea)p_Container;
 
-                    // A change of level starts a new wrapper area and records it, so that
-                    // following controls at the same level stack inside it.
-                    if (m_CurrentIndentLevel != p_Indent)
+                    // A change of level, or of container, starts a new wrapper area and records
+                    // it, so that following controls at the same level stack inside it.
+                    if (m_CurrentIndentLevel != p_Indent || m_CurrentIndentGroupArea == null ||
+                        m_CurrentIndentGroupArea.Parent != p_grpContainer)
                     {
                         GroupArea p_NewGroupArea = new GroupArea();
                         // The wrapper ID is derived from the child ID. With a child ID of "Tpl1"
@@ -2062,7 +2070,8 @@ namespace Welririx.Billing
                 {
                     ColorGroupArea p_grpContainer = (ColorGroupArea)p_Container;
 
-                    if (m_CurrentIndentLevel != p_Indent)
+                    if (m_CurrentIndentLevel != p_Indent || m_CurrentIndentColorGroupArea == null ||
+                        m_CurrentIndentColorGroupArea.Parent != p_grpContainer)
                     {
                         ColorGroupArea p_NewGroupArea = new ColorGroupArea();
                         p_NewGroupArea.ID = "Parent_" + p_Control.ID;
@@ -2194,8 +2203,8 @@ namespace Welririx.Billing
 
         /// <summary>
         /// Places a control at an explicit column and row. Only GroupArea and ColorGroupArea
-        /// containers are handled here. Nothing is caught in this method, so exceptions from
-        /// AddAtPosition reach the caller.
+        /// containers take it; any other container is reported as invalid. Nothing is caught in
+        /// this method, so exceptions from AddAtPosition reach the caller.
         /// </summary>
         private Result AddControlInContainer(Control p_Container, Control p_Control, int p_iColumn, int p_iRow)
         {
@@ -2213,6 +2222,13 @@ namespace Welririx.Billing
 
                 p_grpContainer.PositionedControls.AddAtPosition(p_Control,
                                         p_iColumn, p_iRow);
+            }
+            else
+            {
+                l_oResult += new Result(this,
+                            ResultCodesApplet.FAILOperation,
+                            ResultSeverity.Error,
+                            "Invalid container object. Control should be added in Container control. AddControlInContainer()");
             }
 
             return l_oResult;

@@ -136,10 +136,11 @@ namespace Welririx.Billing.Tests
             AssertError(l_oGui.AddColorGroupArea(new ColorGroupArea()), Codes.FAILOperation, "Cannot Add ColorGroupArea");
             AssertError(l_oGui.AddUserContrlContainer(null), Codes.ContainerIsNull, "User Control Container");
             AssertError(l_oGui.AddTextTemplate("T", "t", 10, false), Codes.FAILOperation, "Pparent object is not a group area");
-            Assert.True(l_oGui.AddUserContrlContainer(new UserControlContainer()).IsSuccess);
+            AssertError(l_oGui.AddUserContrlContainer(new UserControlContainer()), Codes.FAILOperation, "Cannot Add UserControlContainer");
             Assert.Empty(l_oMain.Controls);
         }
-            [Fact]
+
+        [Fact]
         public void IndentationWrapperIsKeptForTheSameLevel()
         {
             GroupArea l_oMain = new GroupArea();
@@ -154,6 +155,17 @@ namespace Welririx.Billing.Tests
             Assert.Equal(Tuple.Create(2, 1), Cell(Find(l_oMain, "B")));
             Assert.Equal(Tuple.Create(1, 1), Cell(Find(l_oMain, "Parent_C")));
             Assert.Equal(2, l_oMain.Controls.Count);
+
+            ColorGroupArea l_oColor = new ColorGroupArea();
+            l_oColor.ID = "Color";
+            l_oGui.AddGroupArea("Inner", "", "");
+            l_oGui.AddColorGroupArea(l_oColor);
+            l_oGui.SetParent("Inner");
+            l_oGui.AddTextTemplateAndLabel("D", "LD", "d", 100, Indent.Level3);
+            l_oGui.SetParent("Color");
+            Assert.True(l_oGui.AddTextTemplateAndLabel("E", "LE", "e", 100, Indent.Level3).IsSuccess);
+            Assert.Same(Find(l_oMain, "Inner"), Find(l_oMain, "D").Parent.Parent);
+            Assert.Same(l_oColor, Find(l_oMain, "E").Parent.Parent);
         }
 
         [Fact]
