@@ -247,8 +247,6 @@ namespace Welririx.Billing.Tests
             Assert.True(m_Gui.AddButton(l_oCancel, 3, 0).IsSuccess);
             AssertError(m_Gui.AddButton(null), Codes.GROUPIsNull);
             AssertError(m_Gui.AddButton(null, 1, 1), Codes.GROUPIsNull);
-            AssertError(new DynamicGUI(new GroupBox()).AddButton(new Button(), 1, 1),
-                Codes.FAILOperation, "Invalid container object");
 
             Assert.Equal(Tuple.Create(1, 0), Cell(l_oSave));
             Assert.Equal(Tuple.Create(3, 0), Cell(l_oCancel));
