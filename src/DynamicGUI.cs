@@ -103,16 +103,16 @@ namespace Welririx.Billing
         /// </summary>
         private Control FindDynamicControl(Control p_Container, string p_ControlId)
         {
-            Control m_ctrl = null;
+            Control l_FoundControl = null;
             if (p_Container != null)
             {
-                IEnumerator m_iterator = p_Container.Controls.GetEnumerator();
-                while (m_iterator.MoveNext())
+                IEnumerator l_Iterator = p_Container.Controls.GetEnumerator();
+                while (l_Iterator.MoveNext())
                 {
-                    Control m_control = (Control)m_iterator.Current;
-                    if (m_control.ID != null && m_control.ID.Equals(p_ControlId))
+                    Control l_Child = (Control)l_Iterator.Current;
+                    if (l_Child.ID != null && l_Child.ID.Equals(p_ControlId))
                     {
-                        m_ctrl = m_control;
+                        l_FoundControl = l_Child;
                         break;
                     }
                     else
@@ -120,13 +120,13 @@ namespace Welririx.Billing
                         // Descends into this child before moving on to its siblings, so a deeper
                         // match inside an earlier child wins over a later sibling with the same
                         // ID.
-                        m_ctrl = FindDynamicControl(m_control, p_ControlId);
-                        if (m_ctrl != null)
-                            return m_ctrl;
+                        l_FoundControl = FindDynamicControl(l_Child, p_ControlId);
+                        if (l_FoundControl != null)
+                            return l_FoundControl;
                     }
                 }
             }
-            return m_ctrl;
+            return l_FoundControl;
         }
 
         #endregion Private Methods
@@ -1601,15 +1601,15 @@ namespace Welririx.Billing
             Control p_Grid = FindDynamicControl(m_BaseGroup, p_GridId);
             if (p_Grid != null)
             {
-                Grid m_grid = (Grid)p_Grid;
+                Grid l_Grid = (Grid)p_Grid;
                 if (p_ColumnId != null)
                 {
                     // The column is looked up by ID on every line. The column must already exist,
                     // since the code does not check for a missing one.
-                    m_grid.Columns[p_ColumnId].Zoom = p_Zoom;
-                    m_grid.Columns[p_ColumnId].ZoomColumn = p_ZoomColumn;
-                    m_grid.Columns[p_ColumnId].ZoomDelegate = p_ZoomDelegate;
-                    m_grid.Columns[p_ColumnId].ZoomRule = p_ZoomRule;
+                    l_Grid.Columns[p_ColumnId].Zoom = p_Zoom;
+                    l_Grid.Columns[p_ColumnId].ZoomColumn = p_ZoomColumn;
+                    l_Grid.Columns[p_ColumnId].ZoomDelegate = p_ZoomDelegate;
+                    l_Grid.Columns[p_ColumnId].ZoomRule = p_ZoomRule;
                 }
                 else
                 {
@@ -1661,12 +1661,12 @@ namespace Welririx.Billing
             {
                 if (p_ColumnId != null)
                 {
-                    Grid m_grid = (Grid)p_Grid;
-                    m_grid.Columns[p_ColumnId].Zoom = p_Zoom;
-                    m_grid.Columns[p_ColumnId].ZoomColumn = p_ZoomColumn;
-                    m_grid.Columns[p_ColumnId].ZoomDelegate = p_ZoomDelegate;
-                    m_grid.Columns[p_ColumnId].ZoomRule = p_ZoomRule;
-                    m_grid.Columns[p_ColumnId].ZoomAccessID = p_ZoomAccessId;
+                    Grid l_Grid = (Grid)p_Grid;
+                    l_Grid.Columns[p_ColumnId].Zoom = p_Zoom;
+                    l_Grid.Columns[p_ColumnId].ZoomColumn = p_ZoomColumn;
+                    l_Grid.Columns[p_ColumnId].ZoomDelegate = p_ZoomDelegate;
+                    l_Grid.Columns[p_ColumnId].ZoomRule = p_ZoomRule;
+                    l_Grid.Columns[p_ColumnId].ZoomAccessID = p_ZoomAccessId;
                 }
                 else
                 {
@@ -1694,11 +1694,11 @@ namespace Welririx.Billing
             Control p_Grid = FindDynamicControl(m_BaseGroup, p_GridId);
             if (p_Grid != null)
             {
-                Grid m_grid = (Grid)p_Grid;
+                Grid l_Grid = (Grid)p_Grid;
                 if (p_ColumnId != null)
                 {
-                    m_grid.Columns[p_ColumnId].Format = p_FormatType;
-                    m_grid.Columns[p_ColumnId].DecimalPlaces = p_DecimalPlaces;
+                    l_Grid.Columns[p_ColumnId].Format = p_FormatType;
+                    l_Grid.Columns[p_ColumnId].DecimalPlaces = p_DecimalPlaces;
                 }
                 else
                 {
