@@ -363,7 +363,7 @@ namespace Welririx.Billing
             return l_oResult;
         }
 
-        public Result AddEditBox(Welririx.UI.Web.Controls.EditBox p_Control)
+        public Result AddEditBox(EditBox p_Control)
         {
             Result l_oResult = Result.Success;
 
@@ -939,13 +939,13 @@ namespace Welririx.Billing
             }
             else if (m_CurrentParent is GroupArea)
             {
-                l_oResult += AddTextTemplateControl((GroupArea)m_CurrentParent,
+                l_oResult += AddTextTemplateControl(m_CurrentParent,
                                     p_TemplateId, p_TemplateText, p_Width, 
                                     p_Bullet);
             }
             else if (m_CurrentParent is ColorGroupArea)
             {
-                l_oResult += AddTextTemplateControl((ColorGroupArea)m_CurrentParent,
+                l_oResult += AddTextTemplateControl(m_CurrentParent,
                                     p_TemplateId, p_TemplateText, p_Width, 
                                     p_Bullet);
             }
@@ -1646,7 +1646,7 @@ namespace Welririx.Billing
                                         string p_ZoomRule, int p_ZoomAccessId)
         {
             Result l_oResult = Result.Success;
-            System.Web.UI.Control p_Grid = null;
+            Control p_Grid = null;
             // Unlike the overload above, this one checks the cached grid first and falls back to a
             // tree search.
             if (m_CurrentGrid != null && m_CurrentGrid.ID.Equals(p_GridId))
